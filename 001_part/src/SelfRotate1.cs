@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class SelfRotate1 : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	      // Turns 3 degrees per frame around the Y axis, in the opposite direction to SelfRotate.
+	      transform.Rotate(0, 3f, 0);
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class lookAtEnemyArrow : MonoBehaviour {
+
+	void Start () {
+	
+	}
+
+	/// <summary>
+	/// Keeps the arrow facing the player each frame; throws if no ArcherPlayer exists.
+	/// </summary>
+	void Update () {
+		transform.gameObject.transform.LookAt(GameObject.Find("ArcherPlayer").transform.position);
+	}
+}
