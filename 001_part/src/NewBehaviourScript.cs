@@ -4,7 +4,7 @@ using UnityEngine;
 /// Debug screen that shows a banner at start and offers one button per interstitial ad network for
 /// testing.
 /// </summary>
-public class NewBehaviourScript : MonoBehaviour
+public partial class NewBehaviourScript : MonoBehaviour
 {
 
     // Use this for initialization

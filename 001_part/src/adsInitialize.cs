@@ -27,11 +27,14 @@ public class adsInitialize : MonoBehaviour
         // Ads are skipped when the "adsBlock" preference is "yes".
         if (PlayerPrefs.GetString("adsBlock") != "yes")
         {
+            AdsManager.ShowBanner();
         }
        
 
         if (once && PlayerPrefs.GetString("adsBlock") != "yes")
         {
+            AdsManager.ShowAdmobInterstitial();
+            once = false;
         }
     }
 

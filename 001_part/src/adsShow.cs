@@ -24,11 +24,12 @@ public class adsShow :MonoBehaviour
 
     public void callUnityAds()
     {  
+        UnityEngine.Advertisements.Advertisement.Show();
     }
 
     public void AdmobInterstital()
     {
-        
+        AdsManager.ShowAdmobInterstitial();
     }
 
 

@@ -1,18 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Empty behaviour with no effect when attached.
+/// Part of the ad test screen; its members stand in 001_part/src/NewBehaviourScript.cs.
 /// </summary>
 [System.Serializable]
-public class NewBehaviourScript : MonoBehaviour {
-
-	// Use this for initialization
-	public void Start () {
-	
-	}
-	
-	// Update is called once per frame
-	public void Update () {
-	
-	}
+public partial class NewBehaviourScript : MonoBehaviour {
 }

@@ -172,7 +172,7 @@ public class PlayerRelativeControl : MonoBehaviour
 	public bool allowWalkSound = true;
 	
 	public virtual void Clibrate(){
-		AccCalibrateJS.Calliberate();
+		AccelerometerCalibrator.Calliberate();
 
 	}
 
@@ -315,9 +315,9 @@ public class PlayerRelativeControl : MonoBehaviour
 		
 		// Tilt turns the body about the world Y axis and pitches the camera pivot, and this runs
 		// before the fire check so the player can still aim while firing.
-		thisTransform.Rotate(0, AccCalibrateJS.CalliberatedInput.x*tiltSpeed, 0, Space.World);
+		thisTransform.Rotate(0, AccelerometerCalibrator.CalliberatedInput.x*tiltSpeed, 0, Space.World);
 		
-		cameraPivot.Rotate(AccCalibrateJS.CalliberatedInput.y*tiltSpeed,0,0);		
+		cameraPivot.Rotate(AccelerometerCalibrator.CalliberatedInput.y*tiltSpeed,0,0);		
 		
 		// While fire is selected nothing below runs: no movement, no move animation, no jump and
 		// no gravity this frame.
@@ -789,7 +789,7 @@ public class PlayerRelativeControl : MonoBehaviour
 			GUI.Button( new Rect(Screen.width*0.05f, Screen.height*0.82f, Screen.width*0.1f, Screen.width*0.1f), string.Empty, skin.customStyles[1]);
 		if(!GameController.onDeath && !GameController.missionComplete  && !GameController.isPause && GameController.isGUI)
 			if(GUI.Button( new Rect(Screen.width*0.05f, Screen.height*0.6f, Screen.width*0.1f, Screen.width*0.1f), string.Empty, skin.customStyles[2]))
-				{ AccCalibrateJS.Calliberate(); }
+				{ AccelerometerCalibrator.Calliberate(); }
 		
 		// Horse turn clips follow the sign of the rotate stick. A zero value starts no turn here.
 		if(FireButton.enableHorse){

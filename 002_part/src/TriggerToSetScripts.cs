@@ -13,8 +13,8 @@ public class TriggerToSetScripts : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter(Collider other){
 		if(other.gameObject.name == "ArcherPlayer" || other.gameObject.name == "Player"){
-			Handlerjs.deadCount = 0;
-			PlayerPrefs.SetInt("deadCounts", Handlerjs.deadCount);
+			Handlerjs1.deadCount = 0;
+			PlayerPrefs.SetInt("deadCounts", Handlerjs1.deadCount);
 			PlayerPrefs.Save();
 		}
 	}
