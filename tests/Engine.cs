@@ -3,7 +3,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test starts the stand-in engine afresh; the game's statics are set by its own Starts.</summary>
+/// <summary>Each test starts the stand-in engine afresh, as a new run of the game.</summary>
 public abstract class GameTest
 {
     protected GameTest()
@@ -11,7 +11,16 @@ public abstract class GameTest
         Host.Reset();
         AdsManager.requests.Clear();
         SocialNetworks.shared.Clear();
+        LiveMenu.isLevelSelect = EnemyProjectile.playerHit = swordHit.playerHi = false;
+    }
+
+    /// <summary>Loads level n as the example builds it (the arcade scene stands for levels past 6) and plays its first frame.</summary>
+    protected static void Level(int n)
+    {
         Scenes.Register();
+        if (!Host.scenes.ContainsKey(n)) Host.scenes[n] = Host.scenes[2];
+        Host.Load(n);
+        Host.Frame();
     }
 
     protected static T Add<T>(string name) where T : Component => Host.Wire(new GameObject(name).AddComponent<T>());
