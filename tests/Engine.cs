@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -35,13 +36,25 @@ public abstract class GameTest
         saddle.transform.parent = horse.transform;
         var player = new GameObject("ArcherPlayer");
         player.AddComponent<Animation>();
+        player.AddComponent<AudioSource>();
         var control = player.AddComponent<PlayerRelativeControl>();
         control.horse = horse;
         control.moveJoystick = new GameObject("moveJoystick").AddComponent<Joystick>();
         control.rotateJoystick = new GameObject("rotateJoystick").AddComponent<Joystick>();
         control.gameController = Add<GameController>("GameController");
         Host.Wire(control).skin.customStyles = new GUIStyle[3];
-        Add<FireButton>("fireButton");
+        Add<FireButton>("fireBtn");
         return control;
     }
+
+    /// <summary>Holds a touch on the stick's texture at the given offset from its centre (each axis -1..1).</summary>
+    protected static void Hold(Joystick stick, int finger, float x, float y)
+    {
+        var inset = stick.GetComponent<GUITexture>().pixelInset = new Rect(finger * 200, 0, 100, 100);
+        var rest = System.Array.FindAll(Input.touches, t => t.fingerId != finger);
+        var touch = new Touch { fingerId = finger, position = new Vector2(inset.x + 50 + x * 49, 50 + y * 49), phase = TouchPhase.Stationary };
+        Input.touches = x == 0 && y == 0 ? rest : rest.Append(touch).ToArray();
+    }
+
+    protected static int Count(string name) => Host.Shown().Count(n => n == name);
 }

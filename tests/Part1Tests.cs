@@ -52,8 +52,6 @@ public class Part1Tests : GameTest
         Assert.True(send.enemy.activeSelf);
     }
 
-    static int Count(string name) => Host.Shown().Count(n => n == name);
-
     [Fact]
     public void DyingStagGetsOneCopyAFrameThenFiveSecondLockout()
     {
