@@ -55,6 +55,8 @@ public class LevelTests : GameTest
         Assert.True(game.levelClearDialog.activeSelf);
         Assert.False(map.maps.activeSelf || game.TopBar.activeSelf || game.fireButton.activeSelf);
         Assert.Equal(0f, Time.timeScale);
+        game.okbuttonfunc();
+        Host.Frame();
         Assert.Equal(new[] { "AdmobInterstitial" }, AdsManager.requests);
     }
 
@@ -78,9 +80,10 @@ public class LevelTests : GameTest
     public void ClearingSceneUnlocksItsKey(int scene, string key)
     {
         Level(scene);
-        game.okbuttonfunc();
-        Host.Frame();
+        game.levelCompfunc();
+        Host.Frame(2);
         Assert.Equal("true", PlayerPrefs.GetString(key));
+        Assert.Single(AdsManager.requests);
     }
 
     [Fact]
