@@ -25,12 +25,12 @@ public class EffectsTests : GameTest
         cam.SecondPoint.transform.position = new Vector3(10, 0, 0);
         cam.ThirdPoint.transform.position = new Vector3(-10, 0, 0);
         Host.Run(2.9f);
-        Assert.Equal(Vector3.forward, cam.transform.forward);
+        Assert.Equal(Vector3.forward, cam.transform.rotation * Vector3.forward);
         Host.Run(0.2f);
-        Assert.Equal(Vector3.right, cam.transform.forward);
+        Assert.Equal(Vector3.right, cam.transform.rotation * Vector3.forward);
         Assert.Equal(1f, Time.timeScale);
         Host.Run(2);
-        Assert.Equal(-Vector3.right, cam.transform.forward);
+        Assert.Equal(-Vector3.right, cam.transform.rotation * Vector3.forward);
         Assert.Equal(0.7f, Time.timeScale);
     }
 

@@ -192,7 +192,7 @@ public class LevelTests : GameTest
     {
         Level(2);
         Rect fire = game.rectFireNormal;
-        Input.mousePosition = new Vector3(fire.x + 5, Screen.height - fire.y - 5);
+        Input.mousePosition = new Vector3(fire.x + 5, Screen.height - fire.y - 5, 0);
         Host.Frame();
         Assert.Equal(fire, game.rectFire);
         Input.touches = new[] { new Touch { position = Input.mousePosition } };

@@ -160,7 +160,7 @@ public class PlayerTests : GameTest
         Assert.True(SmoothLookAttt1.isPoint3 && !SmoothLookAttt1.isPoint1 && !c.enabled && fire.enabled);
         Host.Run(0.5f);
         Assert.False(fire.enabled);
-        Assert.True(c.transform.forward.x > 0.5f);
+        Assert.True((c.transform.rotation * Vector3.forward).x > 0.5f);
         c.animation["archerCrouch_Take 001"].normalizedTime = 0.6f;
         Host.Frame();
         c.animation["archerCrouch_Take 001"].normalizedTime = 0.9f;
@@ -220,7 +220,7 @@ public class PlayerTests : GameTest
         Assert.True(ai.enabled && !patrol.enabled);
         Host.Run(2.2f);
         Assert.Equal(1, Count("enemyArrow(Clone)"));
-        Assert.Equal((player.position - archer.transform.position).normalized, archer.transform.forward);
+        Assert.Equal((player.position - archer.transform.position).normalized, archer.transform.rotation * Vector3.forward);
         Host.Run(6);
         Assert.True(patrol.enabled && !ai.enabled);
         archer.animation.Play("ARCH_Dying");
@@ -323,7 +323,7 @@ public class PlayerTests : GameTest
         new GameObject("ArcherPlayer").transform.position = new Vector3(10, 0, 0);
         var arrow = Add<lookAtEnemyArrow>("arrow").transform;
         Host.Frame();
-        Assert.Equal(Vector3.right, arrow.forward);
+        Assert.Equal(Vector3.right, arrow.rotation * Vector3.forward);
     }
 
     [Fact]

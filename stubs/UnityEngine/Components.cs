@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
     public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-    public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+    public enum WrapMode { Default = 0, ClampForever = 8 }
 
     public class AnimationClip : Object { public WrapMode wrapMode; }
     public class AudioClip : Object { }
@@ -110,8 +110,8 @@ namespace UnityEngine
         public void AddForce(Vector3 force) => velocity += force / mass * Time.fixedDeltaTime;
     }
 
-    public struct Ray { public Vector3 origin, direction; }
-    public struct RaycastHit { public Vector3 point; }
+    public struct Ray { }
+    public struct RaycastHit { }
 
     public class GUIStyleState { public Color textColor; }
 

@@ -13,13 +13,12 @@ namespace UnityEngine
         public static float time, deltaTime, timeScale = 1, fixedDeltaTime = 0.02f;
     }
 
-    public enum RuntimePlatform { Android, IPhonePlayer, WindowsEditor, WindowsPlayer }
+    public enum RuntimePlatform { Android, WindowsEditor }
 
     public class AsyncOperation
     {
         internal int level;
         public float progress;
-        public bool isDone;
     }
 
     public static class Application
@@ -48,7 +47,7 @@ namespace UnityEngine
         public static void DeleteAll() => values.Clear();
     }
 
-    public enum KeyCode { None, Escape, Space, Return }
+    public enum KeyCode { None, Escape }
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
     public struct Touch
@@ -168,7 +167,7 @@ namespace UnityEngine
                 if (d.due <= Time.time) { doomed.Remove(d); DestroyNow(d.obj); }
             if (loading != null)
             {
-                if (loading.progress >= 0.9f) { loading.progress = 1; loading.isDone = true; pendingLevel = loading.level; loading = null; }
+                if (loading.progress >= 0.9f) { loading.progress = 1; pendingLevel = loading.level; loading = null; }
                 else loading.progress = Math.Min(0.9f, loading.progress + 0.3f);
             }
             if (pendingLevel >= 0) { int n = pendingLevel; pendingLevel = -1; Load(n); }
