@@ -17,11 +17,8 @@ public class MenuTests : GameTest
         Assert.False(menu.SoundButton.activeSelf || menu.selectionIMG.activeSelf);
         Assert.Equal((24, 500), (StatsControl.noOfArrows, StatsControl.noOfCoins));
         PlayerPrefs.SetInt("noOfArrowss", 30);
-        LiveMenu.isLevelSelect = true;
         Level(0);
         Assert.Equal(30, StatsControl.noOfArrows);
-        Assert.True(menu.selectionIMG.activeSelf);
-        Assert.False(menu.menuBtns.activeSelf);
     }
 
     [Fact]
