@@ -134,14 +134,14 @@ namespace UnityEngine
 
         public static void Frame(int count = 1)
         {
-            for (int i = 0; i < count; i++) Frame1();
+            for (int i = 0; i < count; i++) PlayFrame();
         }
 
         public static void Run(float seconds) => Frame((int)Math.Ceiling(seconds / frameSeconds - 1e-3));
 
         static IEnumerable<MonoBehaviour> Behaviours() => objects.ToArray().SelectMany(o => o.components.ToArray()).OfType<MonoBehaviour>();
 
-        static void Frame1()
+        static void PlayFrame()
         {
             frameCount++;
             Time.deltaTime = frameSeconds * Time.timeScale;
