@@ -30,7 +30,7 @@ public class EffectsTests : GameTest
         Assert.Equal(Vector3.right, cam.transform.rotation * Vector3.forward);
         Assert.Equal(1f, Time.timeScale);
         Host.Run(2);
-        Assert.Equal(-Vector3.right, cam.transform.rotation * Vector3.forward);
+        Assert.Equal(new Vector3(-1, 0, 0), cam.transform.rotation * Vector3.forward);
         Assert.Equal(0.7f, Time.timeScale);
     }
 

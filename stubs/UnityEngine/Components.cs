@@ -105,9 +105,8 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public float mass = 1;
         public bool freezeRotation;
-        public void AddForce(Vector3 force) => velocity += force / mass * Time.fixedDeltaTime;
+        public void AddForce(Vector3 force) => velocity += force * Time.fixedDeltaTime;
     }
 
     public struct Ray { }
