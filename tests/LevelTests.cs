@@ -36,12 +36,12 @@ public class LevelTests : GameTest
         game.pauseButton();
         Assert.True(game.pauseDialog.activeSelf && GameController.isPause);
         Assert.Equal((0f, 0f), (Time.timeScale, AudioListener.volume));
-        Assert.False(game.touchpad.activeSelf || game.weaponbtn.activeSelf || game.joystick.enabled);
+        Assert.False(game.touchpad.activeSelf || game.storebtn.activeSelf || game.weaponbtn.activeSelf || game.joystick.enabled);
         Assert.Equal(new[] { "AdmobInterstitial" }, AdsManager.requests);
         game.resume();
         Assert.False(game.pauseDialog.activeSelf || GameController.isPause);
         Assert.Equal(1f, Time.timeScale);
-        Assert.True(game.weaponbtn.activeSelf && game.TopBar.activeSelf && GameController.isGUI);
+        Assert.True(game.storebtn.activeSelf && game.weaponbtn.activeSelf && game.TopBar.activeSelf && GameController.isGUI);
     }
 
     [Fact]
@@ -83,11 +83,11 @@ public class LevelTests : GameTest
         game.levelCompfunc();
         Host.Frame(2);
         Assert.Equal("true", PlayerPrefs.GetString(key));
-        Assert.Single(AdsManager.requests);
+        Assert.Equal(2, AdsManager.requests.Count);
     }
 
     [Fact]
-    public void FailingShowsDialogFreezesAndAsksOneInterstitial()
+    public void FailingShowsDialogFreezesAndAsksTwoInterstitials()
     {
         Level(3);
         game.levelfailfunc();
@@ -95,19 +95,20 @@ public class LevelTests : GameTest
         Assert.True(game.levelFailDialog.activeSelf);
         Assert.False(GameController.isGUI || game.touchpad.activeSelf);
         Assert.Equal(0f, Time.timeScale);
-        Assert.Equal(new[] { "AdmobInterstitial" }, AdsManager.requests);
+        Assert.Equal(new[] { "AdmobInterstitial", "AdmobInterstitial" }, AdsManager.requests);
     }
 
     [Fact]
     public void NextGoesOnWithCoinsAndArrowsTopUp()
     {
-        Level(2);
+        Level(6);
+        Host.scenes[7] = Host.scenes[2];
         StatsControl.noOfCoins = 200;
         game.next();
         Host.Frame(2);
-        Assert.Equal(3, Application.loadedLevel);
+        Assert.Equal(7, Application.loadedLevel);
         Assert.Equal(1200, PlayerPrefs.GetInt("totalCoins"));
-        Assert.Equal(24, PlayerPrefs.GetInt("noOfArrowss"));
+        Assert.Equal((24, 24), (PlayerPrefs.GetInt("noOfArrowss"), StatsControl.noOfArrows));
     }
 
     [Fact]

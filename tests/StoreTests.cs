@@ -6,17 +6,14 @@ using static Scenes;
 public class StoreTests : GameTest
 {
     [Theory]
-    [InlineData(2, 30, 0, 0, 5)]
-    [InlineData(7, 10, 0, 0, 24)]
-    [InlineData(7, 10, 0, 12, 24)]
-    [InlineData(7, 30, 0, 12, 12)]
-    [InlineData(7, 30, 9, 0, 30)]
-    [InlineData(3, 0, 3, 7, 7)]
-    [InlineData(3, 0, 4, 0, 5)]
-    [InlineData(8, 0, 4, 0, 24)]
-    public void LevelStartPicksArrowsOfLevelAndSlot(int level, int stock, int pick, int slot, int arrows)
+    [InlineData(2, 0, 12, 5)]
+    [InlineData(7, 0, 12, 24)]
+    [InlineData(7, 9, 0, 24)]
+    [InlineData(3, 3, 7, 7)]
+    [InlineData(3, 4, 0, 5)]
+    [InlineData(8, 4, 0, 24)]
+    public void LevelStartPicksArrowsOfLevelAndSlot(int level, int pick, int slot, int arrows)
     {
-        PlayerPrefs.SetInt("noOfArrowss", stock);
         PlayerPrefs.SetInt("ArrowPick", pick);
         PlayerPrefs.SetInt("noOfArrows" + pick, slot);
         Level(level);

@@ -235,9 +235,11 @@ public class GameController : MonoBehaviour {
 
 	public void levelCompfunc(){
 		missionComplete = true;
+		AdsManager.ShowAdmobInterstitial();
 	}
 
 	public void levelfailfunc(){
+		AdsManager.ShowAdmobInterstitial();
 		levelFailed = true;
 		levelFailAds = true;
 	}
@@ -611,6 +613,7 @@ public class GameController : MonoBehaviour {
 		isPause = false;
 		pauseDialog.SetActive (false);
 		pausebtn.SetActive(true);
+		storebtn.SetActive(true);
 		zoombtn.SetActive(true);
 		if(!FireButton.enableHorse)
 			weaponbtn.SetActive(true);

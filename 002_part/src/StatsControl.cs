@@ -40,21 +40,21 @@ public class StatsControl : MonoBehaviour {
 	void Start() {
 	isActive = 1;
 	// Levels 2–6 always start slot 0 with 5 arrows. Other levels except 1 raise slot 0 to 24 when
-	// the saved noOfArrowss value is below 24. Both cases save at once.
+	// the saved noOfArrows value is below 24. Both cases save at once.
 	if(Application.loadedLevel == 2 || Application.loadedLevel == 3 || Application.loadedLevel == 4 || Application.loadedLevel == 5 || Application.loadedLevel == 6) {
 		noOfArrows = noOfArrows0 = 5;
 		PlayerPrefs.SetInt("noOfArrows0", noOfArrows0);
 		PlayerPrefs.Save();
 	}
 
-	else if (Application.loadedLevel != 1 && PlayerPrefs.GetInt("noOfArrowss") < 24) {
+	else if (Application.loadedLevel != 1 && PlayerPrefs.GetInt("noOfArrows") < 24) {
 		noOfArrows = noOfArrows0 = 24;
 		PlayerPrefs.SetInt("noOfArrows0", noOfArrows0);
 		PlayerPrefs.Save();
 	}
 	
 	else
-		noOfArrows = noOfArrows0 = PlayerPrefs.GetInt("noOfArrowss");
+		noOfArrows = noOfArrows0 = PlayerPrefs.GetInt("noOfArrows");
 
 	noOfHealthkit = PlayerPrefs.GetInt("noOfHealthKit");
 	
