@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Builds what the main menu (scene 0) and the arcade levels (scenes 2-6) hold, wired as those
+/// Builds what the main menu (scene 0, with its store panel) and the arcade levels (scenes 2-6) hold, wired as those
 /// scenes wire them, and registers the builders with the stand-in engine.
 /// </summary>
 public static class Scenes
@@ -32,14 +32,36 @@ public static class Scenes
         return model;
     }
 
+    /// <summary>The stats and the store panel with its script, the arrow preview model and the five arrow materials.</summary>
+    static void StorePanel()
+    {
+        stats = new GameObject("StatsControl").AddComponent<StatsControl>();
+        var panel = new GameObject("storeGrafix");
+        panel.AddComponent<AudioSource>();
+        store = panel.AddComponent<Store>();
+        store.storeGrafix = stats.StoreGrafix = panel;
+        store.statsCtrl = stats;
+        store.arrow1 = Model("arrow1");
+        store.arrow1.transform.parent = panel.transform;
+        store.arrowsNew = new Material[5];
+        for (int i = 0; i < 5; i++) store.arrowsNew[i] = new Material { name = "arrow" + i };
+    }
+
     static void MainMenu()
     {
+        StorePanel();
         var o = new GameObject("LiveMenu");
         o.AddComponent<AudioSource>();
         menu = o.AddComponent<LiveMenu>();
         menu.Details = new GameObject[5];
         for (int i = 0; i < 5; i++) menu.Details[i] = new GameObject("Details" + (i + 1));
+        menu.storeGrafix = store.storeGrafix;
         Host.Wire(menu);
+        store.storeCam = menu.storeCam;
+        store.playerCam = menu.playerCam;
+        Host.Wire(stats);
+        Host.Wire(store);
+        Hide(stats.BundlesGrafix, stats.enufPrctsDialog, store.EmptyDialog, store.AboutDialog);
         Hide(menu.Details);
         Hide(menu.storeGrafix, menu.storeCam, menu.selectionIMG, menu.ArcadeSelection, menu.loadingImg, menu.quitDialog, menu.ArcadeHover, menu.PracticeHover);
     }
@@ -49,28 +71,22 @@ public static class Scenes
         var g = new GameObject("GameController");
         g.AddComponent<AudioSource>();
         game = g.AddComponent<GameController>();
-        stats = new GameObject("StatsControl").AddComponent<StatsControl>();
-        var storeGrafix = new GameObject("storeGrafix");
-        storeGrafix.AddComponent<AudioSource>();
-        store = storeGrafix.AddComponent<Store>();
+        StorePanel();
+        var storeGrafix = store.storeGrafix;
         var fire = new GameObject("fireButton");
         fireButton = fire.AddComponent<FireButton>();
 
-        game.storeGrafix = store.storeGrafix = stats.StoreGrafix = storeGrafix;
+        game.storeGrafix = storeGrafix;
         game.fireButton = fire;
         game.TopBar = store.topBar = new GameObject("TopBar");
         game.playerCam = store.playerCam = new GameObject("playerCam");
         game.storeCam = store.storeCam = new GameObject("storeCam");
         game.bundlePkgs = stats.BundlesGrafix = new GameObject("bundlePkgs");
         stats.gameController = store.gameController = game;
-        store.statsCtrl = stats;
         store.fireButton = fireButton;
-        store.arrow1 = Model("arrow1");
-        store.arrow1.transform.parent = storeGrafix.transform;
         fireButton.arrow1 = Model("FireArrow");
         fireButton.arrow2 = new GameObject("FireArrowFree");
-        store.arrowsNew = fireButton.arrowsNew = new Material[5];
-        for (int i = 0; i < 5; i++) store.arrowsNew[i] = new Material { name = "arrow" + i };
+        fireButton.arrowsNew = store.arrowsNew;
         Host.Wire(game);
         Host.Wire(stats);
         Host.Wire(store);

@@ -141,6 +141,8 @@ public class PlayerTests : GameTest
     {
         c = Player();
         look = c.gameObject.AddComponent<SmoothLookAttt1>();
+        look.points[0] = new GameObject("point1").transform;
+        look.points[0].position = new Vector3(-10, 0, 0);
         look.points[2] = new GameObject("point3").transform;
         look.points[2].position = new Vector3(10, 0, 0);
         var waves = new GameObject("waves").AddComponent<Handlerjs1>();
@@ -160,12 +162,33 @@ public class PlayerTests : GameTest
         Assert.True(SmoothLookAttt1.isPoint3 && !SmoothLookAttt1.isPoint1 && !c.enabled && fire.enabled);
         Host.Run(0.5f);
         Assert.False(fire.enabled);
-        Assert.True((c.transform.rotation * Vector3.forward).x > 0.5f);
         c.animation["archerCrouch_Take 001"].normalizedTime = 0.6f;
         Host.Frame();
         c.animation["archerCrouch_Take 001"].normalizedTime = 0.9f;
         Host.Frame(5);
         Assert.True(c.enabled && fire.enabled);
+    }
+
+    [Fact]
+    public void PlayerFacesPointThenTiltAimsUntilNextCrouchWindow()
+    {
+        Waves(out var c, out _, out var look);
+        Add<AccelerometerCalibrator>("calibrator");
+        Host.Run(1);
+        Assert.False(look.enabled);
+        Assert.InRange(c.transform.eulerAngles.y, 269, 271);
+        Input.acceleration = new Vector3(0.5f, 0, 0);
+        Host.Run(1);
+        Input.acceleration = Vector3.zero;
+        PlayerPrefs.SetInt("waveis", 2);
+        Host.Run(0.5f);
+        Assert.InRange(c.transform.eulerAngles.y, 315, 325);
+        c.animation["archerCrouch_Take 001"].normalizedTime = 0.6f;
+        Host.Frame();
+        c.animation["archerCrouch_Take 001"].normalizedTime = 0.9f;
+        Host.Run(1);
+        Assert.InRange(c.transform.eulerAngles.y, 89, 91);
+        Assert.False(look.enabled);
     }
 
     [Theory]

@@ -166,6 +166,32 @@ public class StoreTests : GameTest
         Assert.True(game.bow1.activeSelf && !game.bow4.activeSelf);
     }
 
+    [Fact]
+    public void ArrowAndBowEquippedInMenuStoreShowInLevel()
+    {
+        PlayerPrefs.SetInt("totalCoins", 5000);
+        Level(0);
+        menu.PlayGame();
+        Host.Frame();
+        store.RightBtnFunc();
+        store.RightBtnFunc();
+        store.Buy();
+        store.equipedGet();
+        store.storeBows();
+        store.RightBtnFunc();
+        store.Buy();
+        store.equipedGet();
+        menu.StoreToModeSelection();
+        menu.ArcadeLEVELfunc();
+        menu.NextModeSelection();
+        menu.Arcade1Func();
+        menu.PlayButton();
+        Host.Frame(6);
+        Assert.Equal(2, Application.loadedLevel);
+        Assert.True(fireButton.arrow1.activeSelf && !fireButton.arrow2.activeSelf && game.bow2.activeSelf);
+        Assert.Equal(store.arrowsNew[2], fireButton.arrow1.transform.GetChild(0).renderer.material);
+    }
+
     static void Escape()
     {
         Input.keysUp.Add(KeyCode.Escape);

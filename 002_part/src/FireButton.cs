@@ -43,6 +43,11 @@ public class FireButton : MonoBehaviour {
 		playIdleNow = true;
 		// Scene 4 is the mounted level.
 		enableHorse = Application.loadedLevel == 4;
+		// An arrow equipped in the menu's store, where no fire button is told, is taken here.
+		if (PlayerPrefs.GetInt("ArrowPick") >= 1 && PlayerPrefs.GetInt("ArrowPick") <= 5) {
+			weaponCountArrow = PlayerPrefs.GetInt("ArrowPick");
+			ArrowChange();
+		}
 	}
 
 	/// <summary>

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Turns the player smoothly toward the aim point whose flag Handlerjs1 sets: isPoint1 is
-/// points[0], isPoint10 is points[9].
+/// points[0], isPoint10 is points[9]. Once the player faces it within a degree this switches
+/// itself off, so tilt aims until Handlerjs1's crouch window switches it on for the next wave.
 /// </summary>
 public class SmoothLookAttt1 : MonoBehaviour {
 
@@ -27,5 +28,7 @@ public class SmoothLookAttt1 : MonoBehaviour {
 			return;
 		Quaternion target = Quaternion.LookRotation(points[i].position - transform.position);
 		transform.rotation = Quaternion.Slerp(transform.rotation, target, Time.deltaTime * damping);
+		if (Quaternion.Angle(transform.rotation, target) < 1)
+			enabled = false;
 	}
 }

@@ -94,11 +94,11 @@ namespace UnityEngine
     public class Collider : Component { }
     public class CapsuleCollider : Collider { public Vector3 center; }
 
-    /// <summary>Move shifts the transform as given; isGrounded is set by the host.</summary>
+    /// <summary>Move shifts the transform as given, but not down while grounded, as the ground holds it; isGrounded is set by the host.</summary>
     public class CharacterController : Collider
     {
         public bool isGrounded = true;
-        public void Move(Vector3 motion) => transform.position += motion;
+        public void Move(Vector3 motion) => transform.position += isGrounded && motion.y < 0 ? new Vector3(motion.x, 0, motion.z) : motion;
     }
 
     /// <summary>AddForce is a force over one fixed step; Host moves the body by its velocity each frame.</summary>
