@@ -44,8 +44,9 @@ public class FireButton : MonoBehaviour {
 		// Scene 4 is the mounted level.
 		enableHorse = Application.loadedLevel == 4;
 		// An arrow equipped in the menu's store, where no fire button is told, is taken here.
-		if (PlayerPrefs.GetInt("ArrowPick") >= 1 && PlayerPrefs.GetInt("ArrowPick") <= 5) {
-			weaponCountArrow = PlayerPrefs.GetInt("ArrowPick");
+		int pick = PlayerPrefs.GetInt("ArrowPick");
+		if (pick >= 1 && pick <= 5) {
+			weaponCountArrow = pick;
 			ArrowChange();
 		}
 	}
