@@ -83,11 +83,11 @@ public class LevelTests : GameTest
         game.levelCompfunc();
         Host.Frame(2);
         Assert.Equal("true", PlayerPrefs.GetString(key));
-        Assert.Equal(2, AdsManager.requests.Count);
+        Assert.Equal(new[] { "AdmobInterstitial" }, AdsManager.requests);
     }
 
     [Fact]
-    public void FailingShowsDialogFreezesAndAsksTwoInterstitials()
+    public void FailingShowsDialogFreezesAndAsksOneInterstitial()
     {
         Level(3);
         game.levelfailfunc();
@@ -95,7 +95,7 @@ public class LevelTests : GameTest
         Assert.True(game.levelFailDialog.activeSelf);
         Assert.False(GameController.isGUI || game.touchpad.activeSelf);
         Assert.Equal(0f, Time.timeScale);
-        Assert.Equal(new[] { "AdmobInterstitial", "AdmobInterstitial" }, AdsManager.requests);
+        Assert.Equal(new[] { "AdmobInterstitial" }, AdsManager.requests);
     }
 
     [Fact]

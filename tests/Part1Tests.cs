@@ -79,13 +79,13 @@ public class Part1Tests : GameTest
     }
 
     [Fact]
-    public void DelayedAdsComeTwiceAfterOneSecond()
+    public void DelayedAdsComeOnceAfterOneSecond()
     {
         Add<adShower>("adShower");
         Host.Run(0.9f);
         Assert.Empty(AdsManager.requests);
         Host.Run(0.2f);
-        Assert.Equal(new[] { "Banner", "AdmobInterstitial", "Banner", "AdmobInterstitial" }, AdsManager.requests);
+        Assert.Equal(new[] { "Banner", "AdmobInterstitial" }, AdsManager.requests);
     }
 
     static void FreshOnce() => typeof(adsInitialize).GetField("once", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);

@@ -61,6 +61,11 @@ public class PlayerTests : GameTest
         var saddle = c.horse.transform.Find("horseSaddl").renderer;
         Host.Frame();
         Assert.True(FireButton.enableHorse && saddle.enabled && c.animation.IsPlaying(c.PlayerGetOnAnim.name));
+        Hold(c.moveJoystick, 0, 1, 1);
+        Host.Frame();
+        Hold(c.moveJoystick, 0, 1.1f, 1.1f);
+        Host.Frame(2);
+        Assert.True(horse.IsPlaying(c.HorseRunAnim.name) && c.animation.IsPlaying(c.PlayerRunAnim.name));
         Hold(c.moveJoystick, 0, 0, 1);
         Host.Frame(2);
         Assert.True(horse.IsPlaying(c.HorseRunAnim.name) && c.animation.IsPlaying(c.PlayerRunBowAnim.name));

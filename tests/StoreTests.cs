@@ -126,7 +126,7 @@ public class StoreTests : GameTest
         store.RightBtnFunc();
         store.Buy();
         store.Buy();
-        Assert.Equal((2, 2, 3400), (StatsControl.noOfArrows2, PlayerPrefs.GetInt("noOfArrows2"), StatsControl.noOfCoins));
+        Assert.Equal((2, 2, 3400, 5), (StatsControl.noOfArrows2, PlayerPrefs.GetInt("noOfArrows2"), StatsControl.noOfCoins, StatsControl.noOfArrows));
         store.BuyLifeFunc();
         Assert.Equal((1, 2900), (PlayerPrefs.GetInt("noOfHealthKit"), PlayerPrefs.GetInt("totalCoins")));
     }

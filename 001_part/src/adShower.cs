@@ -17,7 +17,6 @@ public class adShower : MonoBehaviour
 
     void Awake()
     {
-        StartCoroutine(ShowAd());
     }
     /// <summary>
     /// Waits one second after this object starts, then requests a banner and an interstitial.

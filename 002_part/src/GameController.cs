@@ -235,11 +235,9 @@ public class GameController : MonoBehaviour {
 
 	public void levelCompfunc(){
 		missionComplete = true;
-		AdsManager.ShowAdmobInterstitial();
 	}
 
 	public void levelfailfunc(){
-		AdsManager.ShowAdmobInterstitial();
 		levelFailed = true;
 		levelFailAds = true;
 	}

@@ -355,8 +355,8 @@ public class PlayerRelativeControl : MonoBehaviour
 				FireButton.ShootAnim = true;
 		}
 		
-		// This only matches when both axes read exactly 1. Such input also equals on both axes, so
-		// neither branch below is taken and the idle or horse-idle branch follows as well.
+		// This only matches when both axes read exactly 1; the chain below is then skipped, so no
+		// idle or horse-idle clip replaces the diagonal one.
 		if(absJoyPosi.x==1f && absJoyPosi.y==1f)
         {
 			FireButton.controller1=true;
@@ -399,7 +399,7 @@ public class PlayerRelativeControl : MonoBehaviour
 			
         }
 		
-        if(absJoyPosi.y > absJoyPosi.x)
+        else if(absJoyPosi.y > absJoyPosi.x)
         {
             FireButton.controller1=true;
 			camAdjust=true;
@@ -476,8 +476,8 @@ public class PlayerRelativeControl : MonoBehaviour
 			
 			if(!GameObject.Find("ArcherPlayer").animation.IsPlaying("shoot") && !GameObject.Find("ArcherPlayer").animation.IsPlaying("die1"))
 			walksound();
-			// Any non-zero keyboard horizontal value takes this branch, whatever its sign.
-			if(moveJoystick.position.x > 0	|| Input.GetAxis("Horizontal") != 0)
+			// A positive stick or keyboard value takes this branch, a negative one the other.
+			if(moveJoystick.position.x > 0	|| Input.GetAxis("Horizontal") > 0)
 			{			
 				FireButton.controller1=true;
 				camAdjust=true;

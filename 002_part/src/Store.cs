@@ -563,9 +563,9 @@ public class Store : MonoBehaviour {
 			if ((x == 5) && (StatsControl.noOfCoins >= 100))//Deduct price if enough coins
 			{	
 				StatsControl.noOfCoins = StatsControl.noOfCoins - 100;//Deduct
-				// Buying also makes the bought arrow's count the current count without changing
-				// ArrowPick.
+				// The current count follows the bought arrow only when that arrow is equipped.
 				StatsControl.noOfArrows5=StatsControl.noOfArrows5+1;//Add Arrow
+				if(PlayerPrefs.GetInt("ArrowPick")==5)
 				StatsControl.noOfArrows=StatsControl.noOfArrows5;//Set current Arrows
 				PlayerPrefs.SetInt ("noOfArrows5",StatsControl.noOfArrows5);//Save Arrows
 				PlayerPrefs.Save ();
@@ -573,6 +573,7 @@ public class Store : MonoBehaviour {
 			else if ((x == 1) && (StatsControl.noOfCoins >= 200)) {
 				StatsControl.noOfCoins = StatsControl.noOfCoins - 200;
 				StatsControl.noOfArrows1=StatsControl.noOfArrows1+1;//Add Arrow
+				if(PlayerPrefs.GetInt("ArrowPick")==1)
 				StatsControl.noOfArrows=StatsControl.noOfArrows1;//Set current Arrows
 				PlayerPrefs.SetInt ("noOfArrows1",StatsControl.noOfArrows1);//Save Arrows
 
@@ -581,6 +582,7 @@ public class Store : MonoBehaviour {
 			else if ((x == 2) && (StatsControl.noOfCoins >= 300)) {
 				StatsControl.noOfCoins = StatsControl.noOfCoins - 300;
 				StatsControl.noOfArrows2=StatsControl.noOfArrows2+1;//Add Arrow
+				if(PlayerPrefs.GetInt("ArrowPick")==2)
 				StatsControl.noOfArrows=StatsControl.noOfArrows2;//Set current Arrows
 				PlayerPrefs.SetInt ("noOfArrows2",StatsControl.noOfArrows2);//Save Arrows
 
@@ -589,6 +591,7 @@ public class Store : MonoBehaviour {
 			else if ((x == 3) && (StatsControl.noOfCoins >= 400)) {
 				StatsControl.noOfCoins = StatsControl.noOfCoins - 400;
 				StatsControl.noOfArrows3=StatsControl.noOfArrows3+1;//Add Arrow
+				if(PlayerPrefs.GetInt("ArrowPick")==3)
 				StatsControl.noOfArrows=StatsControl.noOfArrows3;//Set current Arrows
 				PlayerPrefs.SetInt ("noOfArrows3",StatsControl.noOfArrows3);//Save Arrows
 
@@ -597,6 +600,7 @@ public class Store : MonoBehaviour {
 			else if ((x == 4) && (StatsControl.noOfCoins >= 500)) {
 				StatsControl.noOfCoins = StatsControl.noOfCoins - 500;
 				StatsControl.noOfArrows4=StatsControl.noOfArrows4+1;//Add Arrow
+				if(PlayerPrefs.GetInt("ArrowPick")==4)
 				StatsControl.noOfArrows=StatsControl.noOfArrows4;//Set current Arrows
 				PlayerPrefs.SetInt ("noOfArrows4",StatsControl.noOfArrows4);//Save Arrows
 
