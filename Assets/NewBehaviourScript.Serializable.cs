@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Part of the ad test screen; its members stand in 001_part/src/NewBehaviourScript.cs.
+/// Part of the ad test screen; its members stand in NewBehaviourScript.cs.
 /// </summary>
 [System.Serializable]
 public partial class NewBehaviourScript : MonoBehaviour {
