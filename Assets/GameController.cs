@@ -191,7 +191,7 @@ public class GameController : MonoBehaviour {
 		isCrossAim=false;
 		weaponChange ();
 		
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 	}
 	/// <summary>
@@ -200,8 +200,7 @@ public class GameController : MonoBehaviour {
 	/// </summary>
 	void colliderSet(){
 		if (FireButton.enableHorse == true) {
-			float y = 1.59f;
-			playerCapsule.center = new Vector3 (playerCapsule.center.x, y, playerCapsule.center.z);
+			playerCapsule.center = new Vector3 (playerCapsule.center.x, 1.59f, playerCapsule.center.z);
 			weaponbtn.SetActive(false);
 		}
 	}

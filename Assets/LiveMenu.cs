@@ -146,8 +146,7 @@ public class LiveMenu : MonoBehaviour {
 			if (PlayerPrefs.GetString("adsBlock") != "yes") {
 			}
 		}
-		// -1 is SleepTimeout.NeverSleep, which keeps the screen awake.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	public virtual void  ArcadeLEVELfunc (){

@@ -278,8 +278,6 @@ public class PlayerRelativeControl : MonoBehaviour
     }
 	public virtual void Update ()
 	{
-		bool visible;
-		visible = true;
 		if(FireButton.noWeaponSelected)
 		{
 			sword.gameObject.SetActive(false);
@@ -301,7 +299,7 @@ public class PlayerRelativeControl : MonoBehaviour
 			horse.animation.CrossFade(HorseGetOnAnim.name,.5f,PlayMode.StopAll);	
 			horse.transform.Find("horseSaddl").renderer.enabled=true;
 		}
-		else if(!FireButton.enableHorse && horse.transform.Find("horseSaddl").renderer.enabled == visible)
+		else if(!FireButton.enableHorse && horse.transform.Find("horseSaddl").renderer.enabled)
 		{
 			GameObject.Find("ArcherPlayer").animation.CrossFade(PlayerGetOffAnim.name,.5f,PlayMode.StopAll);
 			// The saddle is hidden one second later so the dismount clip can play. Until then the

@@ -18,8 +18,7 @@ public class SwitchLogic : MonoBehaviour {
 	public void  Update ()
 	{
 		
-		GameObject[] gos;
-		 gos= GameObject.FindGameObjectsWithTag("EnemyArcher1"); 
+		GameObject[] gos = GameObject.FindGameObjectsWithTag("EnemyArcher1"); 
 		
 		if((gos.Length==0)&&(check))
 		{

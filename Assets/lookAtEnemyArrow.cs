@@ -10,6 +10,6 @@ public class lookAtEnemyArrow : MonoBehaviour {
 	/// Keeps the arrow facing the player each frame; throws if no ArcherPlayer exists.
 	/// </summary>
 	void Update () {
-		transform.gameObject.transform.LookAt(GameObject.Find("ArcherPlayer").transform.position);
+		transform.LookAt(GameObject.Find("ArcherPlayer").transform.position);
 	}
 }
